@@ -135,13 +135,14 @@ public sealed class LlamaAuthStatusPanel : UserControl
 
     private void ApplyState()
     {
-        // Any state without its own arm, including Error, falls to the default arm: Error gives a
-        // Warning banner titled with the no-key text.
+        // Error gets the shared error text; NoKey falls to the default arm, a Warning banner titled
+        // with the no-key text.
         var state = AuthState switch
         {
             LlamaAuthDisplayState.Active => (InfoBarSeverity.Success, LlamaLocalization.Get("Auth.StatusActive")),
             LlamaAuthDisplayState.Expired => (InfoBarSeverity.Error, LlamaLocalization.Get("Auth.StatusExpired")),
             LlamaAuthDisplayState.Trial => (InfoBarSeverity.Informational, LlamaLocalization.Get("Auth.StatusTrial")),
+            LlamaAuthDisplayState.Error => (InfoBarSeverity.Error, LlamaLocalization.Get("State.Error")),
             _ => (InfoBarSeverity.Warning, LlamaLocalization.Get("Auth.StatusNoKey")),
         };
 
