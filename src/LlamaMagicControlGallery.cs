@@ -93,13 +93,13 @@ public sealed class LlamaMagicControlGallery : UserControl
     {
         // The WrapPanel places buttons left to right and starts a new line when width runs out.
         // Each button's right and bottom margin of 10 spaces them in both directions.
-        var stackPanel = new WrapPanel { Margin = new Thickness(0, 2, 0, 0) };
-        stackPanel.Children.Add(CreateButton("Primary", ControlAppearance.Primary));
-        stackPanel.Children.Add(CreateButton("Secondary", ControlAppearance.Secondary));
-        stackPanel.Children.Add(CreateButton("Caution", ControlAppearance.Caution));
-        stackPanel.Children.Add(CreateButton("Danger", ControlAppearance.Danger));
-        stackPanel.Children.Add(CreateButton("Transparent", ControlAppearance.Transparent));
-        return CreateSection("Actions", "Shared action styles for commands, dangerous operations, and low-emphasis buttons.", stackPanel);
+        var buttonPanel = new WrapPanel { Margin = new Thickness(0, 2, 0, 0) };
+        buttonPanel.Children.Add(CreateButton("Primary", ControlAppearance.Primary));
+        buttonPanel.Children.Add(CreateButton("Secondary", ControlAppearance.Secondary));
+        buttonPanel.Children.Add(CreateButton("Caution", ControlAppearance.Caution));
+        buttonPanel.Children.Add(CreateButton("Danger", ControlAppearance.Danger));
+        buttonPanel.Children.Add(CreateButton("Transparent", ControlAppearance.Transparent));
+        return CreateSection("Actions", "Shared action styles for commands, dangerous operations, and low-emphasis buttons.", buttonPanel);
     }
 
     /// <summary>
