@@ -73,7 +73,7 @@ public static class LlamaLocalization
         {
             // The prefix is added only here, which keeps the table keys short while the Translator
             // sees the full LlamaMagic. form that Get builds in the same way.
-            LlamaLibrary.Helpers.Translator.RegisterText(Prefix + key, perLang, false);
+            Translator.RegisterText(Prefix + key, perLang, false);
         }
     }
 

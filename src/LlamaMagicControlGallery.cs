@@ -243,13 +243,12 @@ public sealed class LlamaMagicControlGallery : UserControl
 
         // The three rows reach the section through SectionContent, so the section frames them as
         // one group.
-        var section = new LlamaSettingsSection
+        stackPanel.Children.Add(new LlamaSettingsSection
         {
             Header = "Feature Settings",
             Description = "LlamaSettingsSection containing LlamaSettingsRows.",
             SectionContent = rowsPanel,
-        };
-        stackPanel.Children.Add(section);
+        });
 
         // LlamaInlineError
         var errorPanel = new StackPanel { Margin = new Thickness(0, 8, 0, 0) };
@@ -307,22 +306,20 @@ public sealed class LlamaMagicControlGallery : UserControl
         // get an empty string, so only the Active sample shows extra status text.
         foreach (var state in new[] { LlamaAuthDisplayState.NoKey, LlamaAuthDisplayState.Active, LlamaAuthDisplayState.Trial, LlamaAuthDisplayState.Expired })
         {
-            var statusPanel = new LlamaAuthStatusPanel
+            panel.Children.Add(new LlamaAuthStatusPanel
             {
                 AuthState = state,
                 StatusMessage = state == LlamaAuthDisplayState.Active ? "Expires 2027-01-01" : string.Empty,
                 Margin = new Thickness(0, 6, 0, 0),
-            };
-            panel.Children.Add(statusPanel);
+            });
         }
 
         panel.Children.Add(CreateBodyText("LlamaProductKeyInput — bind ProductKey two-way and wire SaveCommand:"));
-        var keyInput = new LlamaProductKeyInput
+        panel.Children.Add(new LlamaProductKeyInput
         {
             PlaceholderText = LlamaLocalization.Get("Auth.PlaceholderHint"),
             Margin = new Thickness(0, 8, 0, 0),
-        };
-        panel.Children.Add(keyInput);
+        });
 
         return CreateSection("Auth controls", "LlamaAuthStatusPanel and LlamaProductKeyInput. Products bind their view model's ProductKey and commands.", panel);
     }

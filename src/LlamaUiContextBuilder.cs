@@ -108,7 +108,7 @@ public sealed class LlamaUiContextBuilder
             .Select(type => provider.GetService(type) as LlamaPageView)
             .Where(page => page is not null && page.IsNavigationItem)
             .Cast<LlamaPageView>()
-            .OrderBy(page => page!.PageOrder)
+            .OrderBy(page => page.PageOrder)
             .ToList();
 
         shell.AddPagesToNavigation(pageViews);
